@@ -20,11 +20,18 @@ namespace RalveRix.PokerHandHistory.Example
             second.Button = 6;
             second.DateUpdated = new DateTime(2026, 12, 1, 20, 5, 0);
 
+            Player player = new Player { Id = 10 };
+            Session session = new Session { Id = 20 };
+            first.Hand = new Hand { Id = 100 };
+            second.Hand = new Hand { Id = 101 };
+
             foreach (HandSummary summary in new[] { first, second })
             {
-                Console.WriteLine("Hand summary {0}: {1} {2}, seat {3}, button {4}, added {5:u}, updated {6:u}",
-                    summary.Id, summary.HoleCard1, summary.HoleCard2, summary.Seat, summary.Button,
-                    summary.DateAdded, summary.DateUpdated);
+                summary.Player = player;
+                summary.Session = session;
+                Console.WriteLine("Hand summary {0} of hand {1}, player {2}, session {3}: {4} {5}, seat {6}, button {7}, added {8:u}, updated {9:u}",
+                    summary.Id, summary.Hand.Id, summary.Player.Id, summary.SessionReference.Value.Id,
+                    summary.HoleCard1, summary.HoleCard2, summary.Seat, summary.Button, summary.DateAdded, summary.DateUpdated);
             }
         }
     }

@@ -4,6 +4,9 @@ namespace RalveRix.PokerHandHistory.Data.SqlCompact.Tests
     using System.Collections.Generic;
     using System.Data;
     using System.Data.Objects.DataClasses;
+    using System.IO;
+    using System.Runtime.Serialization;
+    using System.Xml.Serialization;
     using Xunit;
 
     public class HandSummaryTests
@@ -61,6 +64,95 @@ namespace RalveRix.PokerHandHistory.Data.SqlCompact.Tests
             };
             Assert.Equal(expected, tracker.Changes);
             Assert.Equal(expected, listener.Changes);
+        }
+
+        [Fact]
+        public void LinksToHandPlayerAndSessionReadBackDirectlyAndThroughTheirReferences()
+        {
+            HandSummary summary = HandSummary.CreateHandSummary(7, Added);
+            Assert.Null(summary.Hand);
+            Assert.Null(summary.PlayerReference.Value);
+            Assert.Null(summary.Session);
+
+            Hand hand = new Hand { Id = 1 };
+            Player player = new Player { Id = 2 };
+            Session session = new Session { Id = 3 };
+            summary.Hand = hand;
+            summary.Player = player;
+            summary.Session = session;
+            summary.HandReference = null;
+            summary.PlayerReference = null;
+            summary.SessionReference = null;
+
+            Assert.Same(hand, summary.Hand);
+            Assert.Same(player, summary.Player);
+            Assert.Same(session, summary.Session);
+            Assert.Same(hand, summary.HandReference.Value);
+            Assert.Same(player, summary.PlayerReference.Value);
+            Assert.Same(session, summary.SessionReference.Value);
+        }
+
+        [Fact]
+        public void DataContractRoundTripKeepsFieldsLinksAndTheSharedPlayer()
+        {
+            Player player = new Player { Id = 2 };
+            Session session = new Session { Id = 3 };
+            List<HandSummary> summaries = new List<HandSummary>
+            {
+                HandSummary.CreateHandSummary(7, Added),
+                HandSummary.CreateHandSummary(8, Added.AddMinutes(2)),
+            };
+            for (int i = 0; i < summaries.Count; i++)
+            {
+                summaries[i].HoleCard1 = "Ah";
+                summaries[i].Seat = i;
+                summaries[i].Hand = new Hand { Id = 10 + i };
+                summaries[i].Player = player;
+                summaries[i].Session = session;
+            }
+
+            DataContractSerializer serializer = new DataContractSerializer(typeof(List<HandSummary>));
+            MemoryStream stream = new MemoryStream();
+            serializer.WriteObject(stream, summaries);
+            stream.Position = 0;
+            List<HandSummary> restored = (List<HandSummary>)serializer.ReadObject(stream);
+
+            Assert.Equal(new long[] { 7, 8 }, restored.ConvertAll(r => r.Id));
+            Assert.Equal(new DateTime[] { Added, Added.AddMinutes(2) }, restored.ConvertAll(r => r.DateAdded));
+            Assert.Equal(new int?[] { 0, 1 }, restored.ConvertAll(r => r.Seat));
+            Assert.Equal("Ah", restored[1].HoleCard1);
+            Assert.Equal(new long[] { 10, 11 }, restored.ConvertAll(r => r.Hand.Id));
+            Assert.Equal(2, restored[0].Player.Id);
+            Assert.Same(restored[0].Player, restored[1].Player);
+            Assert.Same(restored[0].Session, restored[1].SessionReference.Value);
+            Assert.Equal(3, restored[1].Session.Id);
+        }
+
+        [Fact]
+        public void XmlRoundTripKeepsFieldsAndLeavesRelatedEntitiesOut()
+        {
+            HandSummary summary = HandSummary.CreateHandSummary(7, Added);
+            summary.HoleCard2 = "Kd";
+            summary.Button = 5;
+            summary.Hand = new Hand { Id = 1 };
+            summary.Player = new Player { Id = 2 };
+            summary.Session = new Session { Id = 3 };
+
+            XmlSerializer serializer = new XmlSerializer(typeof(HandSummary));
+            StringWriter writer = new StringWriter();
+            serializer.Serialize(writer, summary);
+            HandSummary restored = (HandSummary)serializer.Deserialize(new StringReader(writer.ToString()));
+
+            Assert.DoesNotContain("<Hand>", writer.ToString());
+            Assert.DoesNotContain("<Player>", writer.ToString());
+            Assert.DoesNotContain("<Session>", writer.ToString());
+            Assert.Equal(7, restored.Id);
+            Assert.Equal(Added, restored.DateAdded);
+            Assert.Equal("Kd", restored.HoleCard2);
+            Assert.Equal(5, restored.Button);
+            Assert.Null(restored.Hand);
+            Assert.Null(restored.Player);
+            Assert.Null(restored.Session);
         }
 
         // Writes one line a change: the member, its value when the change is coming, and its value
